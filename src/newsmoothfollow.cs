@@ -1,0 +1,5 @@
+public class newsmoothfollow
+{
+    // Whether the driving camera shows its buttons.
+    public static bool showbtns;
+}
