@@ -53,6 +53,13 @@ public class ScreenTests
         return output.ToString();
     }
 
+    // Draws one frame and checks that each text is a label of it.
+    static void AssertDrawn(params string[] texts)
+    {
+        var screen = Output(Engine.Frame);
+        Assert.All(texts, text => Assert.Contains($"\"{text}\"", screen));
+    }
+
     [Fact]
     public void CompleteStartTotalsTheDayAndAdvancesIt()
     {
@@ -70,11 +77,7 @@ public class ScreenTests
     {
         PlayerPrefs.SetInt("CurbtnDay", 7);
         CompleteDay();
-        var screen = Output(Engine.Frame);
-        foreach (var text in new[] { "DAY 7", "10$ X", "6", "5$ X", "3", "1", "$ 60", "$ 15", "$ 5", "$ 80", "$ 100" })
-        {
-            Assert.Contains($"\"{text}\"", screen);
-        }
+        AssertDrawn("DAY 7", "10$ X", "6", "5$ X", "3", "1", "$ 60", "$ 15", "$ 5", "$ 80", "$ 100");
     }
 
     [Fact]
@@ -129,11 +132,7 @@ public class ScreenTests
     public void FailedScreenDrawsTheFigures()
     {
         FailedDay();
-        var screen = Output(Engine.Frame);
-        foreach (var text in new[] { "5$ X", "12", "3$ X", "10", "2$ X", "4", "$ 60", "$ 30", "$ 8", "$ 98", "$ 118" })
-        {
-            Assert.Contains($"\"{text}\"", screen);
-        }
+        AssertDrawn("5$ X", "12", "3$ X", "10", "2$ X", "4", "$ 60", "$ 30", "$ 8", "$ 98", "$ 118");
     }
 
     [Fact]
