@@ -268,11 +268,13 @@ public class Level_complete : MonoBehaviour
         }
         if (_retry.GetScreenRect().Contains(position) && Input.GetMouseButtonDown(0))
         {
-            // This takes the day's earning back off the running total before the day is replayed.
-            // Zeroing it afterwards means that a second press in the same session subtracts
-            // nothing.
+            // This takes the day's earning back off the running total, and puts back the day counts
+            // that Start advanced, before the day is replayed. Zeroing the earning afterwards means
+            // that a second press in the same session subtracts nothing.
             PlayerPrefs.SetFloat("AllDaysEarning",PlayerPrefs.GetFloat("AllDaysEarning")- globalVar.dayEarningTotal);
             globalVar.dayEarningTotal=0;
+            PlayerPrefs.SetInt("Day", day - 1);
+            PlayerPrefs.SetInt("CurbtnDay"+PlayerPrefs.GetString("CurbtnDayText"), guiDay);
 
             newsmoothfollow.showbtns = false;
 			Loading.levelName = "LEVEL1";

@@ -196,7 +196,10 @@ public class Level_failed : MonoBehaviour {
 			{ 
 				Loading.levelName="LEVEL2";
 			}
-			Loading.levelName="LEVEL1";
+			else
+			{
+				Loading.levelName="LEVEL1";
+			}
 			
 			newsmoothfollow.showbtns=false;
 			Application.LoadLevel("Loading");

@@ -81,12 +81,18 @@ public class ScreenTests
     }
 
     [Fact]
-    public void CompleteRetryReplaysLevelOneWithoutTheDaysEarning()
+    public void CompleteRetryReplaysLevelOneWithoutTheDaysEarningOrDay()
     {
+        PlayerPrefs.SetInt("CurbtnDay", 4);
+        PlayerPrefs.SetInt("Day", 4);
         CompleteDay();
         Engine.Press("retry");
         Assert.Equal(("Loading", "LEVEL1"), (Application.loadedLevelName, Loading.levelName));
         Assert.Equal(20f, PlayerPrefs.GetFloat("AllDaysEarning"));
+        // The replayed day, once completed, is the same day again.
+        CompleteDay();
+        AssertDrawn("DAY 4");
+        Assert.Equal((5, 5), (PlayerPrefs.GetInt("Day"), PlayerPrefs.GetInt("CurbtnDay")));
     }
 
     [Fact]
@@ -144,12 +150,15 @@ public class ScreenTests
         Assert.Equal(20f, PlayerPrefs.GetFloat("AllDaysEarning"));
     }
 
-    [Fact]
-    public void FailedRetryReplaysLevelOneFromZero()
+    [Theory]
+    [InlineData(0, "LEVEL1")]
+    [InlineData(2, "LEVEL2")]
+    public void FailedRetryReplaysTheDaysLevelFromZero(int dayCount, string level)
     {
         FailedDay();
+        globalVar.dayCount = dayCount;
         Engine.Press("retry");
-        Assert.Equal(("Loading", "LEVEL1"), (Application.loadedLevelName, Loading.levelName));
+        Assert.Equal(("Loading", level), (Application.loadedLevelName, Loading.levelName));
         Assert.Equal(20f, PlayerPrefs.GetFloat("AllDaysEarning"));
         Assert.All(typeof(globalVar).GetFields().Where(f => f.Name is not ("dayCount" or "totalScore")), f => Assert.Equal(0, f.GetValue(null)));
     }
