@@ -194,7 +194,6 @@ public class Level_complete : MonoBehaviour
         // between frames. They are set again in order on every call, so black applies to the
         // middle block and white to the amounts column.
         GUI.skin = guiskin;
-        GUIStyle style1 = new GUIStyle();
         GUI.skin.label.font = f;
         // At a width of 1200 this gives a size of 50 for the day title, then 24 for the rows and
         // 17 for the amounts.

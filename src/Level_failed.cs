@@ -102,7 +102,6 @@ public class Level_failed : MonoBehaviour {
 	void OnGUI()
 	{
 		GUI.skin = guiskin;
-		GUIStyle st =new GUIStyle();
 		// The size is set again on every OnGUI pass because the value column below shrinks it to
 		// width/70. Without this, the captions would keep the smaller size from the second frame
 		// on.
